@@ -1,0 +1,9 @@
+namespace RportsApplication
+{
+    public partial class WebForm1
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::CrystalDecisions.Web.CrystalReportViewer CrystalReportViewer1;
+    }
+}
