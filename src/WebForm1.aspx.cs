@@ -21,7 +21,7 @@ namespace RportsApplication
             string strSql = "";
             SqlConnection myConnection = new SqlConnection();
             //Provide live server database credentials
-            myConnection.ConnectionString = "Data Source=DBSERVER\\SQLEXPRESS;Initial Catalog=sample;User ID=sa;Password=<password>";
+            myConnection.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["sample"].ConnectionString;
             // getSql builds the Sql for the dynamic crystal report
             strSql = getSql();
             SqlDataAdapter dataAdapter1 = new SqlDataAdapter(strSql, myConnection);

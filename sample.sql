@@ -1,0 +1,1 @@
+CREATE TABLE userlogin (username VARCHAR(50), password VARCHAR(50));
