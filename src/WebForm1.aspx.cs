@@ -18,6 +18,7 @@ namespace RportsApplication
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            Unload += delegate { objrpt.Dispose(); };
             string strSql = "";
             SqlConnection myConnection = new SqlConnection();
             //Provide live server database credentials

@@ -7,21 +7,17 @@ using CrystalDecisions.CrystalReports.Engine;
 
 namespace CrystalDecisions.CrystalReports.Engine
 {
-    public class ReportObject
-    {
-    }
-
-    public class TextObject : ReportObject
+    public class TextObject
     {
         public string Text;
     }
 
     public class ReportDefinition
     {
-        public List<ReportObject> ReportObjects = new List<ReportObject>();
+        public List<TextObject> ReportObjects = new List<TextObject>();
     }
 
-    public class ReportClass
+    public class ReportClass : System.ComponentModel.Component
     {
         public ReportDefinition ReportDefinition = new ReportDefinition();
         public DataTable Data;
