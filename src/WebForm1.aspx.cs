@@ -39,7 +39,6 @@ namespace RportsApplication
         {
             string strSql;
             string strfield = null;
-            string strField1 = null;
             string strFrom = null;
             int pos1 = 0;
             int pos2 = 0;
