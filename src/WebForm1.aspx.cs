@@ -58,18 +58,18 @@ namespace RportsApplication
                 // alias each field AS COLUMNn and show its name in the report object at the same position
                 if (cnt_substr > 0)
                 {
-                    strfield = strfield + ", " + strfieldarray[cnt_substr].ToString() + " AS COLUMN" + (cnt_substr + 1);
+                    strfield = strfield + ", " + strfieldarray[cnt_substr] + " AS COLUMN" + (cnt_substr + 1);
                     strfield.Trim();
                     TextObject textObj = (TextObject)objrpt.ReportDefinition.ReportObjects[cnt_substr];
-                    textObj.Text = strfieldarray[cnt_substr].ToString();
+                    textObj.Text = strfieldarray[cnt_substr];
                 }
                 else
                 {
 
-                    strfield = strfield + strfieldarray[cnt_substr].ToString() + " AS COLUMN" + (cnt_substr + 1);
+                    strfield = strfield + strfieldarray[cnt_substr] + " AS COLUMN" + (cnt_substr + 1);
                     strfield.Trim();
                     TextObject textObj = (TextObject)objrpt.ReportDefinition.ReportObjects[cnt_substr];
-                    textObj.Text = strfieldarray[cnt_substr].ToString();
+                    textObj.Text = strfieldarray[cnt_substr];
                 }
             }
             strSql = "SELECT " + strfield + " " + strFrom;
